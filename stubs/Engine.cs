@@ -76,6 +76,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => SceneManager.objects.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
         public static GameObject FindWithTag(string tag) => SceneManager.objects.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
+        public static GameObject[] FindGameObjectsWithTag(string tag) => SceneManager.objects.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
 
         internal GameObject Clone()
         {

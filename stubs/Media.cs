@@ -19,8 +19,15 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public float speed = 1;
+
+        internal override Component CopyTo(GameObject owner)
+        {
+            var copy = (Animator)base.CopyTo(owner);
+            copy.bools = new Dictionary<string, bool>(bools);
+            return copy;
+        }
 
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;

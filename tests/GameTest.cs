@@ -18,7 +18,7 @@ public abstract class GameTest
     {
         Engine.Reset();
         Application.quitting += () => quits++;
-        Application.persistentDataPath = Directory.CreateTempSubdirectory("game-test").FullName;
+        File.Delete(Application.persistentDataPath + "/sceneNumb.dat");
         completeGameProgress.pickComplete = completeGameProgress.introComplete = completeGameProgress.swimComplete = false;
         completeGameProgress.archeryComplete = completeGameProgress.swordComplete = false;
         completeGameProgress.forestComplete = completeGameProgress.caveComplete = false;
@@ -47,6 +47,17 @@ public abstract class GameTest
         var collider = new GameObject(tag) { tag = tag }.AddComponent<Collider>();
         collider.isTrigger = true;
         return collider;
+    }
+
+    /// <summary>The low, medium and high buttons set quality levels 0, 2 and 5.</summary>
+    protected static void AssertQualityButtons(Action low, Action medium, Action high)
+    {
+        low();
+        Assert.Equal(0, QualitySettings.GetQualityLevel());
+        medium();
+        Assert.Equal(2, QualitySettings.GetQualityLevel());
+        high();
+        Assert.Equal(5, QualitySettings.GetQualityLevel());
     }
 
     protected static void Touch(Component target, string tag) => target.gameObject.SendMessage("OnTriggerEnter", Tagged(tag));

@@ -71,12 +71,7 @@ public class MenuTests : GameTest
         Assert.True(play.creditspanel.activeSelf);
         play.creditsOff();
         Assert.False(play.creditspanel.activeSelf);
-        play.loww();
-        Assert.Equal(0, QualitySettings.GetQualityLevel());
-        play.mediumm();
-        Assert.Equal(2, QualitySettings.GetQualityLevel());
-        play.highh();
-        Assert.Equal(5, QualitySettings.GetQualityLevel());
+        AssertQualityButtons(play.loww, play.mediumm, play.highh);
         play.quitpressed();
         Assert.Equal(1, quits);
 

@@ -33,12 +33,7 @@ public class UiTests : GameTest
         pause.pauseBackPressed();
         Assert.True(pause.mainPausePanel.activeSelf);
         Assert.False(pause.settingsPanel.activeSelf);
-        pause.loww();
-        Assert.Equal(0, QualitySettings.GetQualityLevel());
-        pause.mediumm();
-        Assert.Equal(2, QualitySettings.GetQualityLevel());
-        pause.highh();
-        Assert.Equal(5, QualitySettings.GetQualityLevel());
+        AssertQualityButtons(pause.loww, pause.mediumm, pause.highh);
         pause.resumepressed();
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(1, pause.keypad.GetComponent<CanvasGroup>().alpha);

@@ -156,7 +156,7 @@ namespace UnityEngine
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
-        /// <summary>Moving a transform moves its children with it.</summary>
+        /// <summary>Moving a transform moves its children with it; turning it does not turn them.</summary>
         public Vector3 position
         {
             get => worldPosition;

@@ -25,7 +25,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            return SceneManager.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            return SceneManager.activeObjects.SelectMany(g => g.components).OfType<T>().FirstOrDefault();
         }
     }
 
@@ -74,9 +74,9 @@ namespace UnityEngine
                 behaviour.Call(methodName, value);
         }
 
-        public static GameObject Find(string name) => SceneManager.objects.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
-        public static GameObject FindWithTag(string tag) => SceneManager.objects.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => SceneManager.objects.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
+        public static GameObject Find(string name) => SceneManager.activeObjects.FirstOrDefault(g => g.name == name);
+        public static GameObject FindWithTag(string tag) => SceneManager.activeObjects.FirstOrDefault(g => g.tag == tag);
+        public static GameObject[] FindGameObjectsWithTag(string tag) => SceneManager.activeObjects.Where(g => g.tag == tag).ToArray();
 
         internal GameObject Clone()
         {

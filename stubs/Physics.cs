@@ -64,7 +64,7 @@ namespace UnityEngine
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 
         internal static IEnumerable<Collider> colliders =>
-            SceneManager.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>();
+            SceneManager.activeObjects.SelectMany(g => g.components).OfType<Collider>();
 
         /// <summary>The nearest collider the ray meets, leaving out those it starts inside.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)

@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity engine's scene loading. There are no scene files: loading a scene
 // ends the current one, and the host builds the new scene's objects.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -24,6 +25,8 @@ namespace UnityEngine.SceneManagement
     {
         /// <summary>The objects of the active scene.</summary>
         internal static List<GameObject> objects = new List<GameObject>();
+        /// <summary>Those of them active in the hierarchy: what Find, raycasts and the controller see.</summary>
+        internal static IEnumerable<GameObject> activeObjects => objects.Where(g => g.activeInHierarchy);
         static Scene active, next;
         static AsyncOperation loading;
 

@@ -56,6 +56,7 @@ public class pauseMenu : MonoBehaviour {
 
     public void quitLevel ()
     {
+        Time.timeScale = 1f;
         SceneManager.LoadScene("MainMenu");
     }
 

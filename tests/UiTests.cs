@@ -44,9 +44,11 @@ public class UiTests : GameTest
         Assert.Equal(1, Time.timeScale);
         Engine.Frame();
         Assert.Equal(9, SceneManager.GetActiveScene().buildIndex);
+        pause.pausepressed();
         pause.quitLevel();
         Engine.Frame();
         Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Theory]

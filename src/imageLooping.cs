@@ -34,7 +34,8 @@ public class imageLooping : MonoBehaviour
 
 			} else {
 
-				i = 0;
+				backLoop.texture = imageSequence [0];
+				i = 1;
 
 			}
 
@@ -49,7 +50,8 @@ public class imageLooping : MonoBehaviour
 
 			} else {
 
-				i = 0;
+				backLoop.texture = imageSequence [0];
+				i = 1;
 
 			}
 

@@ -14,6 +14,7 @@ public class priestTalking : MonoBehaviour {
     public GameObject noButton;
 
     AsyncOperation async;
+    Coroutine talking;
 
     // Use this for initialization
     void Start ()
@@ -25,7 +26,7 @@ public class priestTalking : MonoBehaviour {
 
     public void priesttalkDown()
     {
-        StartCoroutine(talkingPanel());
+        talking = StartCoroutine(talkingPanel());
 
     }
 
@@ -132,6 +133,7 @@ public class priestTalking : MonoBehaviour {
 
     public void talkCanceled()
     {
+        StopCoroutine(talking);
         // Cleared so a reopened panel shows nothing during its opening pause.
         displayText.text = string.Empty;
         displayText.gameObject.SetActive(false);

@@ -125,13 +125,16 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool started;
-        internal List<Routine> routines = new List<Routine>();
+        internal List<Coroutine> routines = new List<Coroutine>();
 
-        public void StartCoroutine(IEnumerator routine)
+        public Coroutine StartCoroutine(IEnumerator routine)
         {
-            var running = new Routine(routine);
+            var running = new Coroutine(routine);
             if (running.Next()) routines.Add(running);
+            return running;
         }
+
+        public void StopCoroutine(Coroutine routine) => routines.Remove(routine);
 
         internal void Call(string method, params object[] args)
         {
@@ -143,7 +146,7 @@ namespace UnityEngine
         {
             var copy = (MonoBehaviour)base.CopyTo(owner);
             copy.started = false;
-            copy.routines = new List<Routine>();
+            copy.routines = new List<Coroutine>();
             return copy;
         }
     }
@@ -198,12 +201,12 @@ namespace UnityEngine
     }
 
     /// <summary>A running coroutine and what it waits for.</summary>
-    class Routine
+    public sealed class Coroutine
     {
         readonly IEnumerator body;
         Func<bool> waiting;
 
-        internal Routine(IEnumerator body) => this.body = body;
+        internal Coroutine(IEnumerator body) => this.body = body;
 
         internal bool Due => !waiting();
 
@@ -267,7 +270,7 @@ namespace UnityEngine
             {
                 // Deactivating an object stops its coroutines.
                 if (!behaviour.gameObject.activeInHierarchy) behaviour.routines.Clear();
-                foreach (Routine routine in behaviour.routines.ToArray())
+                foreach (Coroutine routine in behaviour.routines.ToArray())
                     if (routine.Due && !routine.Next()) behaviour.routines.Remove(routine);
             }
             SceneManager.FinishLoad();

@@ -14,7 +14,7 @@ public class swimHealth : MonoBehaviour {
     public GameObject myPlayer = null;
     public bool canDie = true;
     /// <summary>
-    /// Static fields survive a scene reload, so the count is reset in levelRestart.
+    /// Static fields survive a scene reload, so the count and flowerArea are reset in levelRestart.
     /// </summary>
     static int flowersCount;
     public Image dieImage;
@@ -174,6 +174,7 @@ public class swimHealth : MonoBehaviour {
         // Activation is held back until the death screen and ad have played out.
         async.allowSceneActivation = false;
          flowersCount = 0;
+        flowerArea = true;
         dieImage.gameObject.SetActive(true);
 
         yield return new WaitForSeconds(2);

@@ -30,13 +30,13 @@ public class fishGenerator : MonoBehaviour {
         {
             float xPos = UnityEngine.Random.Range(transform.position.x - xObj, transform.position.x +xObj);
             float yPos = UnityEngine.Random.Range(transform.position.y - yObj, transform.position.y + yObj);
-            float zPost = UnityEngine.Random.Range(transform.position.z - zObj, transform.position.z + zObj);
+            float zPos = UnityEngine.Random.Range(transform.position.z - zObj, transform.position.z + zObj);
 
             // Only the yaw is random, so fish stay level. The int Range gives whole degrees from 0
             // to 359.
             Quaternion rotation = Quaternion.Euler(0, UnityEngine.Random.Range(0, 360), 0);
 
-            Vector3 genPosition = new Vector3(xPos, yPos,zPost);
+            Vector3 genPosition = new Vector3(xPos, yPos,zPos);
 
             Instantiate(fishObj, genPosition, rotation);
 
